@@ -544,7 +544,7 @@ namespace ModbusReceiverSetup
 
             AddCRC(msg_min_pulse_width);
 
-            toolStripLabel1.Text = "Read - Max pulse difference";
+            toolStripLabel1.Text = "Read - Min pulse width";
 
             byte[] response = new byte[8];
 
@@ -570,7 +570,7 @@ namespace ModbusReceiverSetup
 
             AddCRC(msg_relay_ctr_read);
 
-            toolStripLabel1.Text = "Read - Max pulse difference";
+            toolStripLabel1.Text = "Read - Relay totals";
 
             byte[] response = new byte[28];
 
