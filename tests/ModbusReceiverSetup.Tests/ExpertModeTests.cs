@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ReceiverUnit;
 using Xunit;
 using static ModbusReceiverSetup.Tests.Ui;
 
@@ -58,50 +60,42 @@ namespace ModbusReceiverSetup.Tests
             }
         }
 
-        [Fact]
-        public void NumberOfChannels()
+        /// <summary>
+        /// Writes value from box, waits until the unit holds it, empties the box and reads it back.
+        /// Returns the status line after the read.
+        /// </summary>
+        static string WriteThenReadBack(string box, string value, string write, string read, Func<Unit, bool> unitHoldsIt)
         {
             using (Link link = new Link())
             using (ExpertModeForm form = new ExpertModeForm(link.port, 1))
             {
-                Set(form, "textBox_num_channels", "255");
-                Click(form, "button_prog_ch_num");
-                Assert.True(Wait(() => link.unit.registers[0x1004] == 255));
-                Set(form, "textBox_num_channels", "");
-                Click(form, "button_get_ch_num");
-                Assert.Equal("255", Text(form, "textBox_num_channels"));
+                Set(form, box, value);
+                Click(form, write);
+                Assert.True(Wait(() => unitHoldsIt(link.unit)));
+                Set(form, box, "");
+                Click(form, read);
+                Assert.Equal(value, Text(form, box));
+                return Get<ToolStripLabel>(form, "toolStripLabel1").Text;
             }
+        }
+
+        [Fact]
+        public void NumberOfChannels()
+        {
+            WriteThenReadBack("textBox_num_channels", "255", "button_prog_ch_num", "button_get_ch_num", unit => unit.registers[0x1004] == 255);
         }
 
         [Fact]
         public void MinimumPulseWidth()
         {
-            using (Link link = new Link())
-            using (ExpertModeForm form = new ExpertModeForm(link.port, 1))
-            {
-                Set(form, "tb_minPulseWidth", "1000");
-                Click(form, "btn_writeMinPulseWidth");
-                Assert.True(Wait(() => link.unit.settings[0x12] == 0xE8 && link.unit.settings[0x13] == 0x03));
-                Set(form, "tb_minPulseWidth", "");
-                Click(form, "btn_readMinPulseWidth");
-                Assert.Equal("1000", Text(form, "tb_minPulseWidth"));
-                Assert.Equal("Read - Min pulse width", Get<ToolStripLabel>(form, "toolStripLabel1").Text);
-            }
+            Assert.Equal("Read - Min pulse width",
+                WriteThenReadBack("tb_minPulseWidth", "1000", "btn_writeMinPulseWidth", "btn_readMinPulseWidth", unit => unit.settings[0x12] == 0xE8 && unit.settings[0x13] == 0x03));
         }
 
         [Fact]
         public void MaximumPulseDifferenceAbove16Bits()
         {
-            using (Link link = new Link())
-            using (ExpertModeForm form = new ExpertModeForm(link.port, 1))
-            {
-                Set(form, "tb_maxPulseDiff", "100000");
-                Click(form, "btn_writeMaxPulseDiff");
-                Assert.True(Wait(() => link.unit.settings[0x16] == 0x01));
-                Set(form, "tb_maxPulseDiff", "");
-                Click(form, "btn_readMaxPulseDiff");
-                Assert.Equal("100000", Text(form, "tb_maxPulseDiff"));
-            }
+            WriteThenReadBack("tb_maxPulseDiff", "100000", "btn_writeMaxPulseDiff", "btn_readMaxPulseDiff", unit => unit.settings[0x16] == 0x01);
         }
 
         [Fact]
