@@ -93,7 +93,8 @@ namespace ModbusReceiverSetup
             try
             {
                 serialPort.DiscardInBuffer();
-                serialPort.Write(request, 0, requestlength);
+                if (!WriteData(request, requestlength))
+                    return false;
                 for (int received = 0; response != null && received < response.Length; )
                 {
                     int left = (int)(deadline - DateTime.Now).TotalMilliseconds;
