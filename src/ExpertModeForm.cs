@@ -61,12 +61,12 @@ namespace ModbusReceiverSetup
         }
 
         /// <summary>
-        /// Returns -1 after telling the user the text did not parse. Callers return on any negative
-        /// value, including a typed negative number.
+        /// Returns -1 after telling the user the text did not parse or is above 255. Callers return
+        /// on any negative value, including a typed negative number.
         /// </summary>
         private int GetModbusAddress()
         {
-            if (int.TryParse(textBox3.Text, out int modbusaddress))
+            if (int.TryParse(textBox3.Text, out int modbusaddress) && modbusaddress <= 255)
                 return modbusaddress;
             else
                 MessageBox.Show("Invalid data entry for MODBUS address! Must decimal 0 to 255.", Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -76,6 +76,12 @@ namespace ModbusReceiverSetup
 
         public void button_freq_prog_Click(object sender, EventArgs e)
         {
+            if (comboBox1.SelectedIndex < 0)
+            {
+                MessageBox.Show("Invalid data entry for frequency band! Must be chosen from the list.", Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+
             ushort freqtoprg = (ushort)comboBox1.SelectedIndex;
 
             if (chb_radioMetrix.Checked)
@@ -105,7 +111,12 @@ namespace ModbusReceiverSetup
             byte[] msg_freq_read = { 0xF0, 0x03, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
             ushort reg_address = 0;
-            msg_freq_read[0] = System.Convert.ToByte(textBox3.Text, 10);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            msg_freq_read[0] = (byte)modaddr;
 
             reg_address = 0x1002;
             msg_freq_read[3] = (byte)(reg_address & 0xFF);
@@ -126,11 +137,15 @@ namespace ModbusReceiverSetup
             {
                 int freqband = Convert.ToInt16(response[4]);
                 // The high nibble carries the Radiometrix flag and the low nibble the band index.
-                // Example: 0x12 ticks the box and shows 433 MHz. A reply without the flag leaves
-                // the box as it was.
+                // Example: 0x12 ticks the box and shows 433 MHz. A reply without the flag unticks
+                // it.
                 if ((freqband / 16) == 1)
                 {
                     chb_radioMetrix.Checked = true;
+                }
+                else
+                {
+                    chb_radioMetrix.Checked = false;
                 }
 
                 freqband = freqband % 16;
@@ -223,7 +238,11 @@ namespace ModbusReceiverSetup
             msg_wr_single_regs[6] = (byte)(reg_address * 2);
 
             // The data box is read as hex; 0x1234 puts 12 in byte 7 and 34 in byte 8.
-            reg_address = System.Convert.ToUInt16(textBox4.Text, 16);
+            if (!ushort.TryParse(textBox4.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address))
+            {
+                MessageBox.Show("Invalid data entry for register data! Must be hex 16 bit (i.e. 4 digits).", Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             msg_wr_single_regs[8] = (byte)reg_address;
             reg_address = (byte)System.Convert.ToUInt16(reg_address >> 8);
             msg_wr_single_regs[7] = (byte)reg_address;
@@ -345,8 +364,8 @@ namespace ModbusReceiverSetup
             msg_change_addr[3] = (byte)(reg_address & 0xFF);
             msg_change_addr[2] = (byte)(reg_address >> 8);
 
-            // The address is checked after the unit ID, so an invalid unit ID is reported first. A
-            // negative address returns without any message.
+            // An invalid address was reported when it was read above, and stops the frame only
+            // after the unit ID is checked. A negative address returns without any message.
             if (modaddr < 0)
                 return;
 
@@ -372,7 +391,12 @@ namespace ModbusReceiverSetup
             byte[] msg_ch_read = { 0xF0, 0x03, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
             ushort reg_address = 0;
-            msg_ch_read[0] = System.Convert.ToByte(textBox3.Text, 10);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            msg_ch_read[0] = (byte)modaddr;
 
             reg_address = 0x1004;
             msg_ch_read[3] = (byte)(reg_address & 0xFF);
@@ -431,7 +455,12 @@ namespace ModbusReceiverSetup
 
         private void button_fw_update_Click(object sender, EventArgs e)
         {
-            FirmwareUpdate upDateForm = new FirmwareUpdate(port, Convert.ToInt32(textBox3.Text), 0, null);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            FirmwareUpdate upDateForm = new FirmwareUpdate(port, modaddr, 0, null);
             upDateForm.ShowDialog();
         }
 
@@ -475,9 +504,9 @@ namespace ModbusReceiverSetup
 
             valIsOk = uint.TryParse(tb_maxPulseDiff.Text, out max_pulse_diff);
 
-            // A failed parse leaves 0, which this check also rejects, so the minimum accepted
-            // value is 5.
-            if (max_pulse_diff < 5)
+            // A failed parse leaves 0, which this check also rejects, so the accepted range is 5
+            // to 16777215, the largest value that fits the 24 bits sent.
+            if (max_pulse_diff < 5 || max_pulse_diff > 0xFFFFFF)
             {
                 valIsOk = false;
             }
@@ -508,7 +537,12 @@ namespace ModbusReceiverSetup
         {
             byte[] msg_max_pulse_width = { 0xF0, 0x44, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
-            msg_max_pulse_width[0] = System.Convert.ToByte(textBox3.Text, 10);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            msg_max_pulse_width[0] = (byte)modaddr;
 
             // Function 0x44 request: bytes 2-3 and 4-5 are set high byte first. Here the reply
             // holds 3 value bytes starting at index 4.
@@ -535,7 +569,12 @@ namespace ModbusReceiverSetup
         {
             byte[] msg_min_pulse_width = { 0xF0, 0x44, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
-            msg_min_pulse_width[0] = System.Convert.ToByte(textBox3.Text, 10);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            msg_min_pulse_width[0] = (byte)modaddr;
 
             msg_min_pulse_width[2] = 0x00;
             msg_min_pulse_width[3] = 0x12;
@@ -559,25 +598,30 @@ namespace ModbusReceiverSetup
         {
             byte[] msg_relay_ctr_read = { 0xF0, 0x44, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
-            msg_relay_ctr_read[0] = System.Convert.ToByte(textBox3.Text, 10);
+            int modaddr = GetModbusAddress();
+
+            if (modaddr < 0)
+                return;
+
+            msg_relay_ctr_read[0] = (byte)modaddr;
 
             msg_relay_ctr_read[2] = 0x00;
             msg_relay_ctr_read[3] = 0x17;
             msg_relay_ctr_read[4] = 0x00;
-            // 0x18 = 24 value bytes, which are 8 relays of 3 bytes each. With the 4 leading bytes,
-            // the buffer is 28.
+            // 0x18 = 24 value bytes, which are 8 relays of 3 bytes each. With the 4 leading bytes
+            // and the 2-byte CRC, the buffer is 30.
             msg_relay_ctr_read[5] = 0x18;
 
             AddCRC(msg_relay_ctr_read);
 
             toolStripLabel1.Text = "Read - Relay totals";
 
-            byte[] response = new byte[28];
+            byte[] response = new byte[30];
 
             if (SendRequestGetResponse(msg_relay_ctr_read, msg_relay_ctr_read.Length, response, 100))
             {
-                // Relay n starts at index 4 + 3(n-1), so relay 8 occupies bytes 25-27, the last in
-                // the buffer.
+                // Relay n starts at index 4 + 3(n-1), so relay 8 occupies bytes 25-27, just before
+                // the CRC.
                 tb_relayVal1.Text = (response[4] + (response[5] << 8) + (response[6] << 16)).ToString();
                 tb_relayVal2.Text = (response[7] + (response[8] << 8) + (response[9] << 16)).ToString();
                 tb_relayVal3.Text = (response[10] + (response[11] << 8) + (response[12] << 16)).ToString();

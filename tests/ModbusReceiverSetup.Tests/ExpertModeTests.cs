@@ -145,9 +145,24 @@ namespace ModbusReceiverSetup.Tests
                 Set(form, "textBox_num_channels", "64");
                 Set(form, "tb_minPulseWidth", "10");
                 Set(form, "tb_maxPulseDiff", "4");
-                var texts = MessageBoxes(() => Click(form, "button3", "button_prog_ch_num", "btn_writeMinPulseWidth", "btn_writeMaxPulseDiff"));
-                Assert.Equal(new[] { "Invalid data entry for unit ID", "Invalid data entry for number of channels", "Invalid value for minimum pulse width", "Invalid value for maximum pulse difference" },
+                Set(form, "textBox_wr_reg_add", "2000");
+                var texts = MessageBoxes(() => Click(form, "button3", "button_prog_ch_num", "btn_writeMinPulseWidth", "btn_writeMaxPulseDiff", "button_wr_single_reg", "button_freq_prog"));
+                Assert.Equal(new[] { "Invalid data entry for unit ID", "Invalid data entry for number of channels", "Invalid value for minimum pulse width", "Invalid value for maximum pulse difference",
+                    "Invalid data entry for register data", "Invalid data entry for frequency band" },
                     texts.Select(text => text.Split('!', '.')[0]));
+                Thread.Sleep(200);
+                Assert.Equal(0, link.unit.frames);
+            }
+        }
+
+        [Fact]
+        public void AddressAbove255IsRefusedWithNoFrameSent()
+        {
+            using (Link link = new Link())
+            using (ExpertModeForm form = new ExpertModeForm(link.port, 256))
+            {
+                var texts = MessageBoxes(() => Click(form, "button4", "button2", "button_get_ch_num", "btn_readMinPulseWidth", "btn_readMaxPulseDiff", "btn_readRelayTotals", "button_fw_update"));
+                Assert.Equal(Enumerable.Repeat("Invalid data entry for MODBUS address", 7), texts.Select(text => text.Split('!')[0]));
                 Thread.Sleep(200);
                 Assert.Equal(0, link.unit.frames);
             }
