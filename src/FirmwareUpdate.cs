@@ -160,11 +160,17 @@ namespace ModbusReceiverSetup
            // reconfigured.
            if (!port.WriteData(resetrequest, 8))
            {
+               tbOutput.AppendText(port.modbusStatus);
+               button_upgrade.Enabled = true;
+               bCancel.Enabled = true;
                return;
            }
            System.Threading.Thread.Sleep(500);
            if (!port.WriteData(resetrequest, 8))
            {
+               tbOutput.AppendText(port.modbusStatus);
+               button_upgrade.Enabled = true;
+               bCancel.Enabled = true;
                return;
            }
            System.Threading.Thread.Sleep(500);
@@ -177,6 +183,9 @@ namespace ModbusReceiverSetup
            if (!port.Open())
            {
                tbOutput.AppendText(port.modbusStatus);
+               button_upgrade.Enabled = true;
+               bCancel.Enabled = true;
+               RevertCommParams();
                return;
            }
 
@@ -288,6 +297,15 @@ namespace ModbusReceiverSetup
            if (blresponse[5] == ERASE_MEMORY)
            {
                tbOutput.AppendText("Flash erased.\r\n");
+           }
+           else
+           {
+               MessageBox.Show("No flash erase, wrong reply!", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               tbOutput.AppendText("Upgrade terminated.\r\n");
+               button_upgrade.Enabled = true;
+               bCancel.Enabled = true;
+               RevertCommParams();
+               return;
            }
 
            // delay to allow flash erase...
@@ -405,6 +423,10 @@ namespace ModbusReceiverSetup
             // Only a write is done here and no reply is awaited before success is reported.
             if (!port.WriteData(request, 8))
             {
+                tbOutput.AppendText(port.modbusStatus);
+                button_upgrade.Enabled = true;
+                bCancel.Enabled = true;
+                RevertCommParams();
                 return;
             }
 

@@ -3,9 +3,10 @@
  * answers on one serial port (one end of a socat pty pair) to the frames that the Expert Mode
  * and Firmware Update dialogs send, and prints each frame it gets and what it did.
  *
- *   ReceiverUnit PORT [address=N] [hwid=N] [rev=N] [totals=T1,T2,T3,T4,T5,T6,T7,T8]
+ *   ReceiverUnit PORT [address=N] [hwid=N] [rev=N] [totals=T1,T2,T3,T4,T5,T6,T7,T8] [erase=nak]
  *
- * Modbus address 1, hardware ID 1, revision 1 and totals 0 unless given (all decimal).
+ * Modbus address 1, hardware ID 1, revision 1 and totals 0 unless given (all decimal). With
+ * erase=nak the boot loader refuses to erase its flash, answering NAK (0x6F).
  */
 using System;
 using System.IO;
@@ -26,13 +27,14 @@ namespace ReceiverUnit
         public int frames;
         public int pagesWritten;
         public bool imageOk;
+        public bool eraseNak;
         private SerialPort port;
 
         public static void Main(string[] args)
         {
             if (args.Length == 0)
             {
-                Console.WriteLine("Usage: ReceiverUnit PORT [address=N] [hwid=N] [rev=N] [totals=T1,...,T8]");
+                Console.WriteLine("Usage: ReceiverUnit PORT [address=N] [hwid=N] [rev=N] [totals=T1,...,T8] [erase=nak]");
                 return;
             }
             string[] settings = new string[args.Length - 1];
@@ -56,6 +58,8 @@ namespace ReceiverUnit
                     registers[0x55E0] = ushort.Parse(pair[1]);
                 else if (pair[0] == "rev")
                     registers[0x55E3] = ushort.Parse(pair[1]);
+                else if (arg == "erase=nak")
+                    eraseNak = true;
                 else if (pair[0] == "totals")
                 {
                     string[] totals = pair[1].Split(',');
@@ -215,6 +219,12 @@ namespace ReceiverUnit
                     port.Write(reply, 0, reply.Length);
                     return "update mode";
                 case 0x61:
+                    if (eraseNak)
+                    {
+                        reply[5] = 0x6F;
+                        port.Write(reply, 0, reply.Length);
+                        return "flash erase refused";
+                    }
                     for (int i = 0; i < flash.Length; i++)
                         flash[i] = 0xFF;
                     port.Write(reply, 0, reply.Length);

@@ -65,6 +65,18 @@ namespace ModbusReceiverSetup.Tests
         }
 
         [Fact]
+        public void RefusedEraseStopsBeforeAnyPageIsWritten()
+        {
+            using (Link link = new Link("erase=nak"))
+            using (FirmwareUpdate form = new FirmwareUpdate(link.port, 1, 1, Upd(1, 1, 0x100, 300, image)))
+            {
+                Assert.Equal(new[] { "No flash erase, wrong reply!" }, MessageBoxes(() => Click(form, "button_upgrade")));
+                Assert.Equal(0, link.unit.pagesWritten);
+                Assert.True(Get<Button>(form, "button_upgrade").Enabled);
+            }
+        }
+
+        [Fact]
         public void StartOnAMissingPortShowsTheOpenError()
         {
             var texts = MessageBoxes(() => typeof(FirmwareUpdate).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/dev/no-such-port" } }));
