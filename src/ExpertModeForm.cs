@@ -1,5 +1,5 @@
 /*************************************************************************
-* Class File	: exform.cs
+* Class File	: ExpertModeForm.cs
 *
 * - Act as a hmi for setting the modbus address of a device
 * - Act as a new hmi for setting the unit to frequency band
@@ -172,16 +172,16 @@ namespace ModbusReceiverSetup
         private void button3_Click(object sender, EventArgs e)
         {
             // Send new unit ID
-            ushort reg_address= 0;
-            ushort reg_address_temp = 0;
+            ushort unit_id = 0;
+            ushort unit_id_temp = 0;
             // In the 0x43 frames sent to address 0, byte 2 selects the setting: 1 unit ID, 2
             // frequency band, 3 channel count, 4 minimum pulse width, 5 maximum pulse difference,
             // 6 reset totals. The value follows from byte 3 onward, high byte first.
             byte[] msg_unitID_prog = { 0x00, 0x43, 0x01, 0x14, 0xB1, 0x04, 0x68 };
 
-            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address_temp))
+            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out unit_id_temp))
             {
-                reg_address = System.Convert.ToUInt16(textBox2.Text, 16);
+                unit_id = System.Convert.ToUInt16(textBox2.Text, 16);
             }
             else
             {
@@ -189,8 +189,8 @@ namespace ModbusReceiverSetup
                 return;
             }
 
-            msg_unitID_prog[4] = (byte)(reg_address & 0xFF);
-            msg_unitID_prog[3] = (byte)(reg_address >> 8);
+            msg_unitID_prog[4] = (byte)(unit_id & 0xFF);
+            msg_unitID_prog[3] = (byte)(unit_id >> 8);
 
             AddCRC(msg_unitID_prog);
 
@@ -340,8 +340,8 @@ namespace ModbusReceiverSetup
         private void button_write_mod_addr_Click(object sender, EventArgs e)
         {
             //create the command to change the Modbus address
-            ushort reg_address = 0;
-            ushort reg_address_temp = 0;
+            ushort unit_id = 0;
+            ushort unit_id_temp = 0;
             int modaddr = GetModbusAddress();
 
             // The frame goes to address 0, so every unit on the link receives it. Bytes 2-3 carry
@@ -351,9 +351,9 @@ namespace ModbusReceiverSetup
 
             textBox2.Text = textBox2.Text.Trim();
 
-            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address_temp))
+            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out unit_id_temp))
             {
-                reg_address = System.Convert.ToUInt16(textBox2.Text, 16);
+                unit_id = System.Convert.ToUInt16(textBox2.Text, 16);
             }
             else
             {
@@ -361,8 +361,8 @@ namespace ModbusReceiverSetup
                 return;
             }
 
-            msg_change_addr[3] = (byte)(reg_address & 0xFF);
-            msg_change_addr[2] = (byte)(reg_address >> 8);
+            msg_change_addr[3] = (byte)(unit_id & 0xFF);
+            msg_change_addr[2] = (byte)(unit_id >> 8);
 
             // An invalid address was reported when it was read above, and stops the frame only
             // after the unit ID is checked. A negative address returns without any message.
@@ -535,29 +535,29 @@ namespace ModbusReceiverSetup
 
         private void btn_readMaxPulseDiff_Click(object sender, EventArgs e)
         {
-            byte[] msg_max_pulse_width = { 0xF0, 0x44, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
+            byte[] msg_max_pulse_diff = { 0xF0, 0x44, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
 
             int modaddr = GetModbusAddress();
 
             if (modaddr < 0)
                 return;
 
-            msg_max_pulse_width[0] = (byte)modaddr;
+            msg_max_pulse_diff[0] = (byte)modaddr;
 
             // Function 0x44 request: bytes 2-3 and 4-5 are set high byte first. Here the reply
             // holds 3 value bytes starting at index 4.
-            msg_max_pulse_width[2] = 0x00;
-            msg_max_pulse_width[3] = 0x14;
-            msg_max_pulse_width[4] = 0x00;
-            msg_max_pulse_width[5] = 0x03;
+            msg_max_pulse_diff[2] = 0x00;
+            msg_max_pulse_diff[3] = 0x14;
+            msg_max_pulse_diff[4] = 0x00;
+            msg_max_pulse_diff[5] = 0x03;
 
-            AddCRC(msg_max_pulse_width);
+            AddCRC(msg_max_pulse_diff);
 
             toolStripLabel1.Text = "Read - Max pulse difference";
 
             byte[] response = new byte[9];
 
-            if (SendRequestGetResponse(msg_max_pulse_width, msg_max_pulse_width.Length, response, 100))
+            if (SendRequestGetResponse(msg_max_pulse_diff, msg_max_pulse_diff.Length, response, 100))
             {
                 // 0x44 reply values are combined low byte first. Example: 10 27 00 gives 0x002710
                 // = 10000.
