@@ -135,7 +135,7 @@ namespace ModbusReceiverSetup
 
             if (SendRequestGetResponse(msg_freq_read, msg_freq_read.Length, response, 100))
             {
-                int freqband = Convert.ToInt16(response[4]);
+                int freqband = response[4];
                 // The high nibble carries the Radiometrix flag and the low nibble the band index.
                 // Example: 0x12 ticks the box and shows 433 MHz. A reply without the flag unticks
                 // it.
@@ -173,13 +173,12 @@ namespace ModbusReceiverSetup
         {
             // Send new unit ID
             ushort unit_id = 0;
-            ushort unit_id_temp = 0;
             // In the 0x43 frames sent to address 0, byte 2 selects the setting: 1 unit ID, 2
             // frequency band, 3 channel count, 4 minimum pulse width, 5 maximum pulse difference,
             // 6 reset totals. The value follows from byte 3 onward, high byte first.
             byte[] msg_unitID_prog = { 0x00, 0x43, 0x01, 0x14, 0xB1, 0x04, 0x68 };
 
-            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out unit_id_temp))
+            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out _))
             {
                 unit_id = System.Convert.ToUInt16(textBox2.Text, 16);
             }
@@ -205,7 +204,6 @@ namespace ModbusReceiverSetup
         {
             //write value to specific single register
             ushort reg_address = 0;
-            ushort reg_address_temp = 0;
             int modaddr = GetModbusAddress();
 
             if (modaddr < 0)
@@ -218,7 +216,7 @@ namespace ModbusReceiverSetup
 
             msg_wr_single_regs[0] = (byte)modaddr;
 
-            if (ushort.TryParse(textBox_wr_reg_add.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address_temp))
+            if (ushort.TryParse(textBox_wr_reg_add.Text, System.Globalization.NumberStyles.HexNumber, null, out _))
             {
                 reg_address = System.Convert.ToUInt16(textBox_wr_reg_add.Text, 16);
             }
@@ -238,14 +236,13 @@ namespace ModbusReceiverSetup
             msg_wr_single_regs[6] = (byte)(reg_address * 2);
 
             // The data box is read as hex; 0x1234 puts 12 in byte 7 and 34 in byte 8.
-            if (!ushort.TryParse(textBox4.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address))
+            if (!ushort.TryParse(textBox4.Text, System.Globalization.NumberStyles.HexNumber, null, out ushort reg_data))
             {
                 MessageBox.Show("Invalid data entry for register data! Must be hex 16 bit (i.e. 4 digits).", Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            msg_wr_single_regs[8] = (byte)reg_address;
-            reg_address = (byte)System.Convert.ToUInt16(reg_address >> 8);
-            msg_wr_single_regs[7] = (byte)reg_address;
+            msg_wr_single_regs[8] = (byte)reg_data;
+            msg_wr_single_regs[7] = (byte)(reg_data >> 8);
 
             AddCRC(msg_wr_single_regs);
 
@@ -260,7 +257,6 @@ namespace ModbusReceiverSetup
         private void button_rd_sing_reg_Click(object sender, EventArgs e)
         {
             ushort reg_address = 0;
-            ushort reg_address_temp = 0;
             int modaddr = GetModbusAddress();
 
             byte[] msg_rd_sing_reg = { 0xF0, 0x03, 0x03, 0x10, 0x00, 0x40, 0x50, 0x9A };
@@ -272,7 +268,7 @@ namespace ModbusReceiverSetup
 
             msg_rd_sing_reg[1] = 0x03;
             // Reading and writing share the same register-address box.
-            if (ushort.TryParse(textBox_wr_reg_add.Text, System.Globalization.NumberStyles.HexNumber, null, out reg_address_temp))
+            if (ushort.TryParse(textBox_wr_reg_add.Text, System.Globalization.NumberStyles.HexNumber, null, out _))
             {
                 reg_address = System.Convert.ToUInt16 (textBox_wr_reg_add.Text, 16);
             }
@@ -341,7 +337,6 @@ namespace ModbusReceiverSetup
         {
             //create the command to change the Modbus address
             ushort unit_id = 0;
-            ushort unit_id_temp = 0;
             int modaddr = GetModbusAddress();
 
             // The frame goes to address 0, so every unit on the link receives it. Bytes 2-3 carry
@@ -351,7 +346,7 @@ namespace ModbusReceiverSetup
 
             textBox2.Text = textBox2.Text.Trim();
 
-            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out unit_id_temp))
+            if (ushort.TryParse(textBox2.Text, System.Globalization.NumberStyles.HexNumber, null, out _))
             {
                 unit_id = System.Convert.ToUInt16(textBox2.Text, 16);
             }

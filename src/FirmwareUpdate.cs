@@ -149,12 +149,10 @@ namespace ModbusReceiverSetup
            // AddCRC fills the last two of the 8 bytes.
            resetrequest[0] = modbusaddress;                                  // modbus address
            resetrequest[1] = 0x45;
-           crc = RESET_SEQUENCE;                                  // split that up
-           resetrequest[3] = (Byte)(crc & 0xff);                             // LSB
-           resetrequest[2] = (Byte)((crc >> 8));                             // MSB
-           crc = 0x0001;
-           resetrequest[5] = (Byte)(crc & 0xff);                             // LSB
-           resetrequest[4] = (Byte)((crc >> 8) & 0xff);                             // MSB
+           resetrequest[3] = (Byte)(RESET_SEQUENCE & 0xff);                  // LSB
+           resetrequest[2] = (Byte)(RESET_SEQUENCE >> 8);                    // MSB
+           resetrequest[5] = 0x01;                                           // LSB
+           resetrequest[4] = 0x00;                                           // MSB
            port.AddCRC(resetrequest);
            // The reset frame is written twice, with 500 ms after each write, before the port is
            // reconfigured.
@@ -259,7 +257,7 @@ namespace ModbusReceiverSetup
                // below crc_add. The negated sum is stored in the last word, so all words together
                // add to zero mod 65536. For example, a sum of 0x1234 stores 0xEDCC, and 0x1234 +
                // 0xEDCC = 0x10000, which wraps to 0.
-               crc = (UInt16)(crc + (short)(flashImage[i] + (flashImage[i + 1] << 8)));
+               crc = (UInt16)(crc + flashImage[i] + (flashImage[i + 1] << 8));
            }
            // twos comp, -ve CRC
            crc = (UInt16)(~crc + 1);
@@ -359,10 +357,10 @@ namespace ModbusReceiverSetup
                Byte[] pagerequest = new Byte[140];
                UInt16 bytecount = 0;
                pagerequest[bytecount++] = STX;                       // message start
-               pagerequest[bytecount++] = (133);                   // length of data 
+               pagerequest[bytecount++] = 133;                     // length of data 
                // The address goes out as 3 bytes, MSB first. The highest page address, 122880 -
                // 128, fits in 24 bits.
-               pagerequest[bytecount++] = (byte)((address >> 16)); // firmware address
+               pagerequest[bytecount++] = (byte)(address >> 16);   // firmware address
                pagerequest[bytecount++] = (byte)((address >> 8) & 0xff); // firmware address
                pagerequest[bytecount++] = (byte)(address & 0xff); // firmware address
                pagerequest[bytecount++] = WRITE_MEMORY;                 // command
