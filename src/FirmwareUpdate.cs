@@ -101,15 +101,15 @@ namespace ModbusReceiverSetup
 
             // read update file
             tbOutput.AppendText("Reading UPD file: ");
-            UPDReader def = new UPDReader();
+            UPDReader updReader = new UPDReader();
             UInt16 deviceID = 0;
             UInt16 deviceRev = 0;
             uint flashstart, crc_add, flashend;
-            ushort updr_error = def.updr_file_load(filename, flashImage, MAX_FLASH_MEMORY, 0, out flashstart, out crc_add, out flashend);
+            ushort updr_error = updReader.updr_file_load(filename, flashImage, MAX_FLASH_MEMORY, 0, out flashstart, out crc_add, out flashend);
             if (updr_error == 0)
             {
-                deviceID = def.upd_header.softwareidmajor;
-                deviceRev = def.upd_header.softwareidminor;
+                deviceID = updReader.upd_header.softwareidmajor;
+                deviceRev = updReader.upd_header.softwareidminor;
                 tbOutput.AppendText("OK - File ID: " + deviceID + "-" +deviceRev.ToString("D3") + "\r\n");
             }
             else
