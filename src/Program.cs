@@ -26,10 +26,8 @@ namespace ModbusReceiverSetup
             }
 
             int address = args.Length > 1 ? int.Parse(args[1]) : 1;
-            if (args.Length > 2)
-                new FirmwareUpdate(port, address, 1, args[2]).ShowDialog();
-            else
-                new ExpertModeForm(port, address).ShowDialog();
+            using (Form form = args.Length > 2 ? (Form)new FirmwareUpdate(port, address, 1, args[2]) : new ExpertModeForm(port, address))
+                form.ShowDialog();
         }
     }
 }
